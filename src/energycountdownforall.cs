@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds no fields or behaviour of its own.
+/// </summary>
+public class energycountdownforall : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+/// <summary>
+/// Toggles a light object on and off in timed cycles, but only while the search game is in the
+/// Playing state.
+/// </summary>
+public class ligh : MonoBehaviour {
+	public int timesLightOns = 4;
+	public float LightOnTimes = 5;
+	public float LightOffTimes = 10;
+	public bool LightOns = true;
+	public bool LightOffs = false;
+
+	public Transform Lights;
+	public GamePlayForSearching gameSearching;
+
+	private int  tempLightOnCounts = 0;
+	private float tempTimeCounts = 0;
+
+	void Update () {
+
+		if (gameSearching.playState == GamePlayForSearching.GamePlayState.Playing) {
+
+			if (LightOns) {
+				if (tempLightOnCounts < timesLightOns) {
+
+					tempTimeCounts += Time.deltaTime;
+					Lights.gameObject.SetActive (false);
+					if (tempTimeCounts >= LightOnTimes) {
+						// The cycle limit is raised rather than the counter, so the count check
+						// below never becomes true and the cycles keep repeating.
+						timesLightOns += 1;
+						tempTimeCounts = 0;
+						LightOns = false;
+						LightOffs = true;
+
+					}
+				} 
+			} else if (LightOffs) {
+				tempTimeCounts += Time.deltaTime;
+				Lights.gameObject.SetActive (true);
+				if (tempTimeCounts >= LightOffTimes) {
+					
+					tempTimeCounts = 0;
+					LightOns = true;
+					LightOffs = false;
+
+				}
+			}
+
+
+			if (tempLightOnCounts >= timesLightOns) {
+				LightOffs = true;
+			}
+
+	}else{
+				// Outside play the light is kept hidden.
+				Lights.gameObject.SetActive (false);
+		}
+	}
+}
