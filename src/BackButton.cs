@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BackButton : MonoBehaviour {
+
+	public GameScene gameScene;
+
+	public enum GameScene
+	{
+		FacebookHelp,UnlockStage
+	}
+}

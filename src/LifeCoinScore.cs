@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LifeCoinScore : MonoBehaviour {
+
+	public Transform foundBckSound;
+}
