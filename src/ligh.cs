@@ -26,9 +26,9 @@ public class ligh : MonoBehaviour {
 					tempTimeCounts += Time.deltaTime;
 					Lights.gameObject.SetActive (false);
 					if (tempTimeCounts >= LightOnTimes) {
-						// The cycle limit is raised rather than the counter, so the count check
-						// below never becomes true and the cycles keep repeating.
-						timesLightOns += 1;
+						// Each finished cycle is counted, so the check below stops the cycles
+						// after timesLightOns of them.
+						tempLightOnCounts += 1;
 						tempTimeCounts = 0;
 						LightOns = false;
 						LightOffs = true;
