@@ -88,8 +88,6 @@ namespace UnityEngine
 		public Transform parent {
 			get { return parentTransform; }
 			set {
-				if (parentTransform != null)
-					parentTransform.children.Remove (this);
 				parentTransform = value;
 				if (value != null)
 					value.children.Add (this);
