@@ -57,10 +57,10 @@ namespace UnityEngine
 
 		public void SendMessage (string methodName)
 		{
-			foreach (Component component in components.ToArray ()) {
-				MethodInfo method = component.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-				if (component is MonoBehaviour && method != null)
-					method.Invoke (component, null);
+			foreach (MonoBehaviour script in GetComponents<MonoBehaviour> ()) {
+				MethodInfo method = script.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (method != null)
+					method.Invoke (script, null);
 			}
 		}
 	}
