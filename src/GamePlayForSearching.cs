@@ -1053,10 +1053,10 @@ public DateTime rightNow;
 			tappedInSeconds+=Time.deltaTime;
 
 			//For the Hint Part
-			if(hintBlack.fillAmount>0&&hintBlack.fillAmount<1)
+			if(hintBlack.fillAmount>0&&hintBlack.fillAmount<=1)
 			{
 				// Image clamps fillAmount to 0..1, so this drain lands exactly on 0 and the test
-				// below can hold. From a fill of 0.5 with HintTime 10 it empties in 5 s.
+				// below can hold. A full cover empties in HintTime seconds.
 				hintBlack.fillAmount-=Time.deltaTime/HintTime;//Texture for Hint
 			}
 			if(hintBlack.fillAmount==0)

@@ -155,10 +155,9 @@ public class LevelTests : SceneTest
 		game.VideoPlay ();
 		Assert.Equal ("KeepShowing", scene.Get<Animator> ("Knife").lastTrigger);
 		Assert.True (Active (scene, "hintBlack"));
-		game.hintBlack.fillAmount = 0.5f;
-		scene.Frames (4.5f);
+		scene.Frames (9.8f);
 		Assert.True (Active (scene, "hintBlack"));
-		scene.Frames (1);
+		scene.Frames (0.4f);
 		Assert.False (Active (scene, "hintBlack"));
 
 		Load (2, 1);
