@@ -20,12 +20,14 @@ namespace SA.Android.Notifications
 		{
 			lastId++;
 			pending [lastId] = title + ": " + message + " in " + seconds + " s";
+			Console.WriteLine ("ScheduleLocalNotification " + lastId + " " + pending [lastId]);
 			return lastId;
 		}
 
 		public void CancelLocalNotification (int id, bool clearFromTray)
 		{
 			pending.Remove (id);
+			Console.WriteLine ("CancelLocalNotification " + id);
 		}
 	}
 }
