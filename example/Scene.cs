@@ -73,9 +73,21 @@ public class Scene
 		Console.WriteLine ("No method " + methodName + " on " + name);
 	}
 
+	/// <summary>
+	/// What the object shows, then what each of its direct children shows.
+	/// </summary>
 	public string Show (string name)
 	{
 		GameObject target = objects [name];
+		string line = Shows (name, target);
+		foreach (GameObject child in all)
+			if (child.transform.parent == target.transform)
+				line += "; " + Shows (child.name, child);
+		return line;
+	}
+
+	static string Shows (string name, GameObject target)
+	{
 		string line = name + (target.activeSelf ? " active" : " hidden");
 		Text text = target.GetComponent<Text> ();
 		if (text != null)
@@ -89,6 +101,12 @@ public class Scene
 		Renderer renderer = target.GetComponent<Renderer> ();
 		if (renderer != null)
 			line += ", renderer " + (renderer.enabled ? "on " : "off ") + renderer.material.color;
+		AudioSource audio = target.GetComponent<AudioSource> ();
+		if (audio != null)
+			line += audio.mute ? ", muted" : ", not muted";
+		Scrollbar scrollbar = target.GetComponent<Scrollbar> ();
+		if (scrollbar != null)
+			line += ", value " + scrollbar.value;
 		return line;
 	}
 
