@@ -38,16 +38,16 @@ public class energycountdown : MonoBehaviour {
 			CheckTime24 ();
 		}
 
-		// This runs every frame while the condition holds, so a notification is scheduled again on
-		// each frame and the id keeps only the last one.
-		if (PlayerPrefs.GetFloat("startenergyleft") < 3 && PlayerPrefs.GetInt("Life") == 3) {
+		// One notification is scheduled while the condition holds; its id is kept until it is cancelled.
+		if (PlayerPrefs.GetFloat("startenergyleft") < 3 && PlayerPrefs.GetInt("Life") == 3 && NotificationId4 == 0) {
 			int NotificationDisplayDuration = 200;
 			NotificationId4 = SA_Singleton<AndroidNotificationManager>.instance.ScheduleLocalNotification("Amazing Masterchef", "You get 3 energy",NotificationDisplayDuration);
 		}
 		else if(PlayerPrefs.GetFloat("startenergyleft") == 3)
 		{
-			// Only the last scheduled id is cancelled, and only when energy is exactly 3.
+			// The scheduled id is cancelled when energy is exactly 3, so a later drop schedules anew.
 			SA_Singleton<AndroidNotificationManager>.instance.CancelLocalNotification(NotificationId4, true);
+			NotificationId4 = 0;
 
 		}
 
@@ -103,10 +103,11 @@ public class energycountdown : MonoBehaviour {
 
 						int days = (int)difference.TotalDays;
 						int hours = (int)difference.TotalHours;
-						// Countdown for a two minute wait: 35 seconds elapsed gives 60 - 35 = 25
-						// seconds and 1 - 0 = 1 minute, shown as "01:25".
-						countdownseconds = 60 - difference.Seconds;
-						countdownmint = 1 - difference.Minutes;
+						// Countdown for a two minute wait: 35 seconds elapsed leaves 85 seconds, 1
+						// minute and 25 seconds, shown as "01:25"; past two minutes it shows "00:00".
+						int secondsleft = System.Math.Max (0, 120 - (int)difference.TotalSeconds);
+						countdownseconds = secondsleft % 60;
+						countdownmint = secondsleft / 60;
 						int minutes = (int) difference.TotalMinutes;
 						int seconds = (int) difference.TotalSeconds;
 						if (countdownseconds < 10) {

@@ -132,7 +132,9 @@ public class MenuTests : SceneTest
 		AndroidNotificationManager notifications = SA_Singleton<AndroidNotificationManager>.instance;
 		PlayerPrefs.SetInt ("Life", 3);
 		PlayerPrefs.SetFloat ("startenergyleft", 2);
-		scene.Frames (0.1f);
+		int before = notifications.pending.Count;
+		scene.Frames (0.3f);
+		Assert.Equal (before + 1, notifications.pending.Count);
 		Assert.True (notifications.pending.ContainsKey (energy.NotificationId4));
 
 		PlayerPrefs.SetFloat ("startenergyleft", 3);
