@@ -278,10 +278,8 @@ public DateTime rightNow;
 			if(newLevel<2)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 			
-				vals=2;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",2);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -294,10 +292,8 @@ public DateTime rightNow;
 			if(newLevel<3)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=3;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",3);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -309,10 +305,8 @@ public DateTime rightNow;
 			if(newLevel<4)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=4;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",4);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -325,10 +319,8 @@ public DateTime rightNow;
 			if(newLevel<5)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=5;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",5);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -341,10 +333,8 @@ public DateTime rightNow;
 			if(newLevel<6)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=6;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",6);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -357,10 +347,8 @@ public DateTime rightNow;
 			if(newLevel<7)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=7;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",7);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -372,10 +360,8 @@ public DateTime rightNow;
 			if(newLevel<8)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=8;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",8);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -388,10 +374,8 @@ public DateTime rightNow;
 			if(newLevel<9)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=9;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",9);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -403,10 +387,8 @@ public DateTime rightNow;
 			if(newLevel<10)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=10;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",10);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -437,10 +419,8 @@ public DateTime rightNow;
 				if(newLevel<11)
 				{
 					PlayerPrefs.SetInt("Unlock",1);
-					var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 					
-					vals=11;
-					PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+					PlayerPrefs.SetInt("Stage" + Stage + "Level",11);
 					Application.LoadLevel("Stage"+Stage);
 				}
 			}
@@ -451,10 +431,8 @@ public DateTime rightNow;
 				if(newLevel<11)
 				{
 					PlayerPrefs.SetInt("Unlock",1);
-					var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 					
-					vals=11;
-					PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+					PlayerPrefs.SetInt("Stage" + Stage + "Level",11);
 					Application.LoadLevel("Stage"+Stage);
 				}
 		
@@ -470,10 +448,8 @@ public DateTime rightNow;
 			if(newLevel<12)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=12;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",12);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -485,10 +461,8 @@ public DateTime rightNow;
 			if(newLevel<13)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=13;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",13);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -501,10 +475,8 @@ public DateTime rightNow;
 			if(newLevel<14)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=14;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",14);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -516,10 +488,8 @@ public DateTime rightNow;
 			if(newLevel<15)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=15;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",15);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -532,10 +502,8 @@ public DateTime rightNow;
 			if(newLevel<16)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=16;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",16);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -548,10 +516,8 @@ public DateTime rightNow;
 			if(newLevel<17)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=17;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",17);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -564,10 +530,8 @@ public DateTime rightNow;
 			if(newLevel<18)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=18;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",18);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -580,10 +544,8 @@ public DateTime rightNow;
 			if(newLevel<19)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=19;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",19);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -596,10 +558,8 @@ public DateTime rightNow;
 			if(newLevel<20)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=20;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",20);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -627,10 +587,8 @@ public DateTime rightNow;
 				if(newLevel<21)
 				{
 					PlayerPrefs.SetInt("Unlock",1);
-					var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 					
-					vals=21;
-					PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+					PlayerPrefs.SetInt("Stage" + Stage + "Level",21);
 					Application.LoadLevel("Stage"+Stage);
 				}
 			
@@ -646,10 +604,8 @@ public DateTime rightNow;
 			if(newLevel<22)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=22;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",22);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -661,10 +617,8 @@ public DateTime rightNow;
 			if(newLevel<23)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=23;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",23);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -677,10 +631,8 @@ public DateTime rightNow;
 			if(newLevel<24)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=24;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",24);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -692,10 +644,8 @@ public DateTime rightNow;
 			if(newLevel<25)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=25;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",25);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -708,10 +658,8 @@ public DateTime rightNow;
 			if(newLevel<26)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=26;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",26);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -723,10 +671,8 @@ public DateTime rightNow;
 			if(newLevel<27)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=27;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",27);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -739,10 +685,8 @@ public DateTime rightNow;
 			if(newLevel<28)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=28;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",28);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -754,10 +698,8 @@ public DateTime rightNow;
 			if(newLevel<29)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=29;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",29);
 				Application.LoadLevel("Stage"+Stage);
 			}
 
@@ -770,10 +712,8 @@ public DateTime rightNow;
 			if(newLevel<30)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=30;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",30);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -799,10 +739,8 @@ public DateTime rightNow;
 				if(newLevel<31)
 				{
 					PlayerPrefs.SetInt("Unlock",1);
-					var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 					
-					vals=31;
-					PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+					PlayerPrefs.SetInt("Stage" + Stage + "Level",31);
 					Application.LoadLevel("Stage"+Stage);
 				}
 				
@@ -818,10 +756,8 @@ public DateTime rightNow;
 			if(newLevel<32)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=32;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",32);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -834,10 +770,8 @@ public DateTime rightNow;
 			if(newLevel<33)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=33;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",33);
 				Application.LoadLevel("Stage"+Stage);
 			}
 			
@@ -850,10 +784,8 @@ public DateTime rightNow;
 			if(newLevel<34)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=34;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",34);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -865,10 +797,8 @@ public DateTime rightNow;
 			if(newLevel<35)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=35;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",35);
 				Application.LoadLevel("Stage"+Stage);
 			}
 			
@@ -881,10 +811,8 @@ public DateTime rightNow;
 			if(newLevel<36)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=36;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",36);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -896,10 +824,8 @@ public DateTime rightNow;
 			if(newLevel<37)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=37;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",37);
 				Application.LoadLevel("Stage"+Stage);
 			}
 			
@@ -912,10 +838,8 @@ public DateTime rightNow;
 			if(newLevel<38)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=38;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",38);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -927,10 +851,8 @@ public DateTime rightNow;
 			if(newLevel<39)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=39;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",39);
 				Application.LoadLevel("Stage"+Stage);
 			}
 			
@@ -943,10 +865,8 @@ public DateTime rightNow;
 			if(newLevel<40)
 			{
 				PlayerPrefs.SetInt("Unlock",1);
-				var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 				
-				vals=40;
-				PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+				PlayerPrefs.SetInt("Stage" + Stage + "Level",40);
 				Application.LoadLevel("Stage"+Stage);
 			}
 		}
@@ -971,10 +891,8 @@ public DateTime rightNow;
 				if(newLevel<41)
 				{
 					PlayerPrefs.SetInt("Unlock",1);
-					var vals=PlayerPrefs.GetInt("Stage" + Stage + "Level",1);
 					
-					vals=41;
-					PlayerPrefs.SetInt("Stage" + Stage + "Level",vals);
+					PlayerPrefs.SetInt("Stage" + Stage + "Level",41);
 					Application.LoadLevel("Stage"+Stage);
 				}
 				
