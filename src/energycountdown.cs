@@ -109,7 +109,6 @@ public class energycountdown : MonoBehaviour {
 						countdownseconds = secondsleft % 60;
 						countdownmint = secondsleft / 60;
 						int minutes = (int) difference.TotalMinutes;
-						int seconds = (int) difference.TotalSeconds;
 						if (countdownseconds < 10) {
 						getTimeSpan = countdownmint + ":" + "0" + countdownseconds;
 						if (countdownmint < 10) {
@@ -139,14 +138,10 @@ public class energycountdown : MonoBehaviour {
 							PlayerPrefs.SetFloat ("startenergyleft", 9);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
 							
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
 							// Adding two minutes to the old reference, rather than using the
 							// current time, keeps leftover seconds so the refills stay on a fixed
 							// two minute grid.
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
@@ -158,11 +153,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 8);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							
@@ -175,11 +166,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 7);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
@@ -191,11 +178,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 6);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
@@ -207,11 +190,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 5);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
@@ -223,11 +202,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 4);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
@@ -239,11 +214,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 3);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
@@ -255,11 +226,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 2);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
@@ -271,11 +238,7 @@ public class energycountdown : MonoBehaviour {
 							energytimeleft.gameObject.SetActive (true);
 							PlayerPrefs.SetFloat ("startenergyleft", 1);
 							string previousDate2 = PlayerPrefs.GetString("TimeOfenergy24");
-							string[] temp2 = previousDate2.Split(',');int year2 = int.Parse(temp[0]);
-							int month2 = int.Parse(temp[1]);int day2 = int.Parse(temp[2]);int hour2 = int.Parse(temp[3]);
-							int minute2 = int.Parse (temp[4]);
-							int second2 = int.Parse (temp[5]);
-							System.DateTime savedDate2 = new System.DateTime(year2, month2, day2, hour2, minute2, second2).AddMinutes(2);
+							System.DateTime savedDate2 = savedDate.AddMinutes(2);
 							
 							string timetoadd = savedDate2.Year + "," + savedDate2.Month + "," + savedDate2.Day + "," + savedDate2.Hour + "," + savedDate2.Minute + "," + savedDate2.Second;
 							Debug.LogWarning ("timetoadd" +previousDate2);
