@@ -13,9 +13,9 @@ public class energycountdown : MonoBehaviour {
 	public GameObject countdowngroup;
 	public System.DateTime rightNow;
 	public bool CheckItANyHow;
-	string getTimeSpan;
+	string countdownText;
 	private int countdownseconds;
-	private int countdownmint;
+	private int countdownminutes;
 	public int NotificationId4;
 
 
@@ -83,7 +83,7 @@ public class energycountdown : MonoBehaviour {
                 Debug.LogWarning("time");
                 // The text shows the value built on the previous call, since the countdown string
                 // is rebuilt further below.
-                energytimeleft.text = " " + getTimeSpan;
+                energytimeleft.text = " " + countdownText;
             }
             energytimeleft.gameObject.SetActive(true);
 
@@ -107,18 +107,18 @@ public class energycountdown : MonoBehaviour {
 						// minute and 25 seconds, shown as "01:25"; past two minutes it shows "00:00".
 						int secondsleft = System.Math.Max (0, 120 - (int)difference.TotalSeconds);
 						countdownseconds = secondsleft % 60;
-						countdownmint = secondsleft / 60;
+						countdownminutes = secondsleft / 60;
 						int minutes = (int) difference.TotalMinutes;
 						if (countdownseconds < 10) {
-						getTimeSpan = countdownmint + ":" + "0" + countdownseconds;
-						if (countdownmint < 10) {
-							getTimeSpan = "0" + countdownmint + ":" + "0" + countdownseconds;
+						countdownText = countdownminutes + ":" + "0" + countdownseconds;
+						if (countdownminutes < 10) {
+							countdownText = "0" + countdownminutes + ":" + "0" + countdownseconds;
 						}
-					} else if (countdownmint < 10 && countdownseconds >= 10) {
-						getTimeSpan = "0" + countdownmint + ":" + countdownseconds;
+					} else if (countdownminutes < 10 && countdownseconds >= 10) {
+						countdownText = "0" + countdownminutes + ":" + countdownseconds;
 
 					} else {
-						getTimeSpan = countdownmint + ":" + countdownseconds;
+						countdownText = countdownminutes + ":" + countdownseconds;
 					}
 
 
