@@ -57,8 +57,7 @@ public class StageControl : MonoBehaviour
 		// The level load does not happen immediately, so the rest of this method still runs.
 		int stackpayoff = PlayerPrefs.GetInt("stackpayoff");
 		if(stackpayoff==0){
-			int temp=PlayerPrefs.GetInt("stackpayoff");
-			Debug.LogWarning(" "+temp);
+			Debug.LogWarning(" "+stackpayoff);
 			PlayerPrefs.SetInt("stackpayoff",1);
 		}
 	}
@@ -72,8 +71,7 @@ public class StageControl : MonoBehaviour
 		if(stackpayoff==0){
 					
 					
-					int temp=PlayerPrefs.GetInt("stackpayoff");
-					Debug.LogWarning(" "+temp);
+					Debug.LogWarning(" "+stackpayoff);
 					PlayerPrefs.SetInt("stackpayoff",1);
 					
 					blackWindow.gameObject.SetActive(false);
@@ -165,8 +163,7 @@ public class StageControl : MonoBehaviour
 					UnlockWindow.gameObject.SetActive(true);
 					UnlockWindow.gameObject.GetComponent<Animator>().SetTrigger("Up");
 					backButton.gameScene =BackButton.GameScene.FacebookHelp;
-					int temp=PlayerPrefs.GetInt("stackpayoff");
-					Debug.LogWarning("stackpayoff"+temp);
+					Debug.LogWarning("stackpayoff"+stackpayoff);
 				}
 				else{
 					Application.LoadLevel ("Stage2");
@@ -188,8 +185,7 @@ public class StageControl : MonoBehaviour
 					UnlockWindow.gameObject.SetActive(true);
 					UnlockWindow.gameObject.GetComponent<Animator>().SetTrigger("Up");
 					backButton.gameScene =BackButton.GameScene.FacebookHelp;
-					int temp=PlayerPrefs.GetInt("stackpayoff");
-					Debug.LogWarning("stackpayoff"+temp);
+					Debug.LogWarning("stackpayoff"+stackpayoff);
 				}
 				else{
 					Application.LoadLevel ("Stage3");
@@ -214,8 +210,7 @@ public class StageControl : MonoBehaviour
 					UnlockWindow.gameObject.SetActive(true);
 					UnlockWindow.gameObject.GetComponent<Animator>().SetTrigger("Up");
 					backButton.gameScene =BackButton.GameScene.FacebookHelp;
-					int temp=PlayerPrefs.GetInt("stackpayoff");
-					Debug.LogWarning("stackpayoff"+temp);
+					Debug.LogWarning("stackpayoff"+stackpayoff);
 				
 				}
 
