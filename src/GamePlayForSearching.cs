@@ -37,7 +37,7 @@ public class GamePlayForSearching : MonoBehaviour
 		Exit
 	};
 
-	public GamePlayForSearching.GamePlayState playState;
+	public GamePlayState playState;
 
 	//int count for the minimum item have to touch to complete the screen
 	public int minimumToCross=6;
@@ -119,8 +119,8 @@ public DateTime rightNow;
 
 
 		//The boolean value
-		music = PlayerPrefs.GetInt ("Music", 0) == 0 ? true : false;
-		sound = PlayerPrefs.GetInt ("Sound", 0) == 0 ? true : false;
+		music = PlayerPrefs.GetInt ("Music", 0) == 0;
+		sound = PlayerPrefs.GetInt ("Sound", 0) == 0;
 		//function for the sound
 		Sound ();
 		Music ();
@@ -183,7 +183,7 @@ public DateTime rightNow;
 	public void VideoPlay ()
 	{
 		StartCoroutine (HintPressedBenefit ());
-		hintBlack.transform.gameObject.SetActive (true);	//or false according to the states
+		hintBlack.gameObject.SetActive (true);	//or false according to the states
 		hintBlack.fillAmount = 1;
 	}
 	IEnumerator WaitToLoadLevel (String LevelName)
@@ -225,7 +225,7 @@ public DateTime rightNow;
 			float alphaClick = alphafloat - alphaminusonclick;
 			alphafloat = alphaClick;
 			Debug.LogWarning (alphaClick + " alphavalue");
-			lightonoff.gameObject.transform.renderer.material.color = new Color (0, 0, 0, alphaClick);
+			lightonoff.renderer.material.color = new Color (0, 0, 0, alphaClick);
 		
 		}
 	}
@@ -952,7 +952,7 @@ public DateTime rightNow;
 				// alpha reaches 0.99. With a step of 0.01 from 0.5 that takes about 50 frames.
 				float alphaClick = alphafloat + alphaminusonclick;
 				alphafloat = alphaClick;
-				lightonoff.gameObject.transform.renderer.material.color = new Color(0, 0, 0, alphafloat);
+				lightonoff.renderer.material.color = new Color(0, 0, 0, alphafloat);
 			}
 			#endregion
 
@@ -979,7 +979,7 @@ public DateTime rightNow;
 			}
 			if(hintBlack.fillAmount==0)
 			{
-				hintBlack.transform.gameObject.SetActive(false);
+				hintBlack.gameObject.SetActive(false);
 			}
 			//TIME
 			
@@ -1096,9 +1096,9 @@ public DateTime rightNow;
 				searchList.Add (itemsSave [i]);
 				// Box names copy item names because taps are matched by name, both against
 				// searchList and against these boxes.
-				bottomSearchBox [i].transform.name = searchList [i].transform.name.ToString ();
+				bottomSearchBox [i].name = searchList [i].name;
 				
-				bottomSearchBox [i].transform.FindChild ("Item").GetComponent<Text> ().text = bottomSearchBox [i].transform.name.ToString ();
+				bottomSearchBox [i].FindChild ("Item").GetComponent<Text> ().text = bottomSearchBox [i].name;
 			}
 		}
 
@@ -1108,9 +1108,9 @@ public DateTime rightNow;
 	{
 		print ("First Click");
 		foreach (Transform RandSearchItem in searchList) {
-			if (ItemSelect.name.ToString ().Equals (RandSearchItem.name.ToString ())) {
+			if (ItemSelect.name.Equals (RandSearchItem.name)) {
 				showProduct = RandSearchItem.GetComponent<SpriteRenderer> ().sprite;
-				Debug.LogWarning (showProduct.name.ToString () + " : " + RandSearchItem.GetComponent<SpriteRenderer> ().sprite.name.ToString ());
+				Debug.LogWarning (showProduct.name + " : " + RandSearchItem.GetComponent<SpriteRenderer> ().sprite.name);
 			}
 		}
 	}
@@ -1123,8 +1123,8 @@ public DateTime rightNow;
 			Transform obj = null;
 			foreach (Transform RandSearchItem in searchList) {
 				
-				if (localTrans.name.ToString ().Equals (RandSearchItem.name.ToString ())) {
-					Camera.main.camera.GetComponent <AudioSource>().PlayOneShot(foundClip);
+				if (localTrans.name.Equals (RandSearchItem.name)) {
+					Camera.main.GetComponent <AudioSource>().PlayOneShot(foundClip);
 					obj = RandSearchItem;		//to remove after
 					
 					//Wrong taps
@@ -1142,13 +1142,13 @@ public DateTime rightNow;
 					//Coin Control			
 					
 					
-					Debug.LogWarning (localTrans.name.ToString ());
+					Debug.LogWarning (localTrans.name);
 					// Only the first box with the same name is hidden.
 					for (int i = 0; i < 6; i++) {
-						if (localTrans.name.ToString ().Equals (bottomSearchBox [i].name.ToString ())) {
-							bottomSearchBox [i].transform.gameObject.SetActive (false);
+						if (localTrans.name.Equals (bottomSearchBox [i].name)) {
+							bottomSearchBox [i].gameObject.SetActive (false);
 
-							Debug.LogWarning (bottomSearchBox [i].name.ToString () + " Found One Bottom");
+							Debug.LogWarning (bottomSearchBox [i].name + " Found One Bottom");
 							break;
 						}
 					}
@@ -1212,7 +1212,7 @@ public DateTime rightNow;
 							
 				
 			} else {
-				Camera.main.camera.GetComponent <AudioSource>().PlayOneShot(notfoundClip);
+				Camera.main.GetComponent <AudioSource>().PlayOneShot(notfoundClip);
 				tappedInSeconds+=Time.deltaTime;
 				Count_tap++;
 				//text for move left

@@ -72,7 +72,6 @@ namespace UnityEngine
 		public string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public Camera camera { get { return GetComponent<Camera> (); } }
 
 		public T GetComponent<T> () where T : Component
 		{
