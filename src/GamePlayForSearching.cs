@@ -403,9 +403,9 @@ public DateTime rightNow;
 			// past it. A missing key reads as 0.
 			if(Stage==1)
 			{
-				int ifpayorno=	PlayerPrefs.GetInt("StageUnlockTo");
-				Debug.LogWarning("StageUnlockTo" + ifpayorno);
-				if (ifpayorno <= 2) {
+				int stageUnlockTo=PlayerPrefs.GetInt("StageUnlockTo");
+				Debug.LogWarning("StageUnlockTo" + stageUnlockTo);
+				if (stageUnlockTo <= 2) {
 					
 						PlayerPrefs.SetInt ("StageUnlockedOnce", 1);
 						PlayerPrefs.SetInt ("StageUnlockTo", Stage + 1);
@@ -571,8 +571,8 @@ public DateTime rightNow;
 			// stage scene. Other stages finishing level 20 take the usual path.
 			if(Stage==2)
 			{
-				int ifpayorno=	PlayerPrefs.GetInt("StageUnlockTo");
-				if (ifpayorno <= 2) {
+				int stageUnlockTo=PlayerPrefs.GetInt("StageUnlockTo");
+				if (stageUnlockTo <= 2) {
 					
 					PlayerPrefs.SetInt ("StageUnlockedOnce", 1);
 					PlayerPrefs.SetInt ("StageUnlockTo", Stage + 1);
@@ -723,8 +723,8 @@ public DateTime rightNow;
 
 			if(Stage==3)
 			{
-				int ifpayorno=	PlayerPrefs.GetInt("StageUnlockTo");
-				if (ifpayorno <= 3) {
+				int stageUnlockTo=PlayerPrefs.GetInt("StageUnlockTo");
+				if (stageUnlockTo <= 3) {
 					
 					PlayerPrefs.SetInt ("StageUnlockedOnce", 1);
 					PlayerPrefs.SetInt ("StageUnlockTo", Stage + 1);
@@ -875,8 +875,8 @@ public DateTime rightNow;
 		{
 			if(Stage==4)
 			{
-				int ifpayorno=	PlayerPrefs.GetInt("StageUnlockTo");
-				if (ifpayorno <= 4) {
+				int stageUnlockTo=PlayerPrefs.GetInt("StageUnlockTo");
+				if (stageUnlockTo <= 4) {
 					
 					PlayerPrefs.SetInt ("StageUnlockedOnce", 1);
 					PlayerPrefs.SetInt ("StageUnlockTo", Stage + 1);
