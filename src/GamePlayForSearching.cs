@@ -222,10 +222,9 @@ public DateTime rightNow;
 			lightonoffsec = 0;
 		
 			// this part i am using to maintain the level of transparency
-			float alphaClick = alphafloat - alphaminusonclick;
-			alphafloat = alphaClick;
-			Debug.LogWarning (alphaClick + " alphavalue");
-			lightonoff.renderer.material.color = new Color (0, 0, 0, alphaClick);
+			alphafloat -= alphaminusonclick;
+			Debug.LogWarning (alphafloat + " alphavalue");
+			lightonoff.renderer.material.color = new Color (0, 0, 0, alphafloat);
 		
 		}
 	}
@@ -924,7 +923,6 @@ public DateTime rightNow;
 		}
 		int curScore = PlayerPrefs.GetInt("CurScore");
 		coinTextCmplteWndw.text = " "+curScore;
-		int Score= PlayerPrefs.GetInt("Searchitems");
 		levelcompletetext.text = "You Have Completed Levels "+Level+" You Have Get ";
 		if (LoadOneTime && playState == GamePlayState.Playing) {
 			
@@ -950,8 +948,7 @@ public DateTime rightNow;
 
 				// Once 2 s pass without a click, the overlay darkens by one step per frame until
 				// alpha reaches 0.99. With a step of 0.01 from 0.5 that takes about 50 frames.
-				float alphaClick = alphafloat + alphaminusonclick;
-				alphafloat = alphaClick;
+				alphafloat += alphaminusonclick;
 				lightonoff.renderer.material.color = new Color(0, 0, 0, alphafloat);
 			}
 			#endregion
@@ -1237,12 +1234,10 @@ public DateTime rightNow;
 				coinTextCmplteWndw.text = " "+CoinSInThisLevel;
 				
 				blackImage.gameObject.SetActive (true); googleads.gameObject.SetActive(true); complete.gameObject.SetActive (true);
-				int cascLife = PlayerPrefs.GetInt ("Life");
+				int life = PlayerPrefs.GetInt ("Life");
 				//This is the main mechanism for the Life
-				int concLifeadd1 = cascLife + 1;	//add one by clomplete
-				PlayerPrefs.SetInt ("Life", concLifeadd1);
-				int concLife = PlayerPrefs.GetInt ("Life");
-				Debug.LogWarning ("lifeplus2" + concLife);
+				PlayerPrefs.SetInt ("Life", life + 1);	//add one by complete
+				Debug.LogWarning ("lifeplus2" + PlayerPrefs.GetInt ("Life"));
 				playState = GamePlayState.Completed;
 				
 				
