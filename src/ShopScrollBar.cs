@@ -6,7 +6,7 @@ public class ShopScrollBar : MonoBehaviour
 
 	public Transform slideBar;
 	float multiplier = -1.0f;
-	float incRDcR = 0;
+	float transitionTime = 0;
 	public float inCreCheck = 0.5f;
 	public bool transitionOn = false;
 
@@ -14,15 +14,15 @@ public class ShopScrollBar : MonoBehaviour
 	{
 
 		if (transitionOn) {
-			incRDcR += Time.deltaTime;
+			transitionTime += Time.deltaTime;
 			// Once the elapsed time passes inCreCheck, the overshoot is taken back, so one
 			// transition always moves the bar by inCreCheck times multiplier. For example, 0.5 and
 			// -1 give -0.5.
-			if (incRDcR > inCreCheck) {
+			if (transitionTime > inCreCheck) {
 				transitionOn = false;
-				float set = inCreCheck - incRDcR;
+				float set = inCreCheck - transitionTime;
 				set *= multiplier;
-				incRDcR = 0;
+				transitionTime = 0;
 				slideBar.GetComponent<Scrollbar>().value += set;
 			}
 			slideBar.GetComponent<Scrollbar>().value += Time.deltaTime * multiplier;
