@@ -307,9 +307,7 @@ public class demo : MonoBehaviour {
 	/// </summary>
 	public void nextbutformula()
 	{
-		int tempdemo = PlayerPrefs.GetInt ("demo");
-		int adddemo = tempdemo + 1;
 		// A missing key reads as 0, so the first press stores 1.
-		PlayerPrefs.SetInt ("demo", adddemo);
+		PlayerPrefs.SetInt ("demo", PlayerPrefs.GetInt ("demo") + 1);
 	}
 }
