@@ -13,34 +13,34 @@ public class ligh : MonoBehaviour {
 	public Transform Lights;
 	public GamePlayForSearching gameSearching;
 
-	private int  tempLightOnCounts = 0;
-	private float tempTimeCounts = 0;
+	private int lightOnCounts = 0;
+	private float timeCounts = 0;
 
 	void Update () {
 
 		if (gameSearching.playState == GamePlayForSearching.GamePlayState.Playing) {
 
 			if (LightOns) {
-				if (tempLightOnCounts < timesLightOns) {
+				if (lightOnCounts < timesLightOns) {
 
-					tempTimeCounts += Time.deltaTime;
+					timeCounts += Time.deltaTime;
 					Lights.gameObject.SetActive (false);
-					if (tempTimeCounts >= LightOnTimes) {
+					if (timeCounts >= LightOnTimes) {
 						// Each finished cycle is counted, so the check below stops the cycles
 						// after timesLightOns of them.
-						tempLightOnCounts += 1;
-						tempTimeCounts = 0;
+						lightOnCounts += 1;
+						timeCounts = 0;
 						LightOns = false;
 						LightOffs = true;
 
 					}
 				} 
 			} else if (LightOffs) {
-				tempTimeCounts += Time.deltaTime;
+				timeCounts += Time.deltaTime;
 				Lights.gameObject.SetActive (true);
-				if (tempTimeCounts >= LightOffTimes) {
+				if (timeCounts >= LightOffTimes) {
 					
-					tempTimeCounts = 0;
+					timeCounts = 0;
 					LightOns = true;
 					LightOffs = false;
 
@@ -48,7 +48,7 @@ public class ligh : MonoBehaviour {
 			}
 
 
-			if (tempLightOnCounts >= timesLightOns) {
+			if (lightOnCounts >= timesLightOns) {
 				LightOffs = true;
 			}
 
